@@ -1,0 +1,126 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Browses missions 1 to 12; objective and reward are read each frame from "Mission{n}Objective"
+/// and "Mission{n}Reward".
+/// </summary>
+public class MissionSelectScriptManager : MonoBehaviour {
+
+	public Text lockStatus;
+	public Text nextLockedButton;
+	public Text MissionObjective;
+	public Text Reward;
+	
+  public Text CurrentCash;
+
+  private int temp;
+  public GameObject forwardArrow;
+  public GameObject backArrow;
+
+  void Start()
+  {
+    lockStatus.gameObject.SetActive(false);
+		temp = 1;
+    // Overrides any inspector-assigned arrows with the tagged objects in the scene.
+    forwardArrow = GameObject.FindGameObjectWithTag("forward arrow");
+    backArrow = GameObject.FindGameObjectWithTag("back arrow");
+  }
+
+	void Update()
+	{
+		MissionObjective.text = PlayerPrefs.GetString("Mission" + temp + "Objective");
+		Reward.text = ""+PlayerPrefs.GetInt("Mission" + temp + "Reward");
+		CurrentCash.text = "" + PlayerPrefs.GetInt("CurrentCash");
+
+    if (temp == 1)
+    {
+      backArrow.SetActive(false);
+    }
+    if(temp > 1)
+    {
+      backArrow.SetActive(true);
+    }
+
+    // 12 is the last mission; the forward arrow hides there so temp does not pass it.
+    if (temp == 12)
+    {
+      forwardArrow.SetActive(false);
+    }
+    if (temp < 12)
+    {
+      forwardArrow.SetActive(true);
+    }
+	}
+
+	public void Next()
+	{
+    GameObject.Find("SoundManager").GetComponent<SoundManager>().playSound();
+		temp++;
+    
+    // Note lower-case "mission{n}Locked" for lock state, unlike the capitalised keys for objective
+    // and reward.
+    if( PlayerPrefs.GetInt("mission"+temp+"Locked") == 1)
+		{
+      lockStatus.gameObject.SetActive(true);
+			nextLockedButton.text = "UNLOCK"; 
+		}
+		else
+		{
+			nextLockedButton.text = "NEXT";
+			lockStatus.gameObject.SetActive(false);
+		}
+  }
+			
+			public void Previous()
+			{
+    GameObject.Find("SoundManager").GetComponent<SoundManager>().playSound();
+				temp--;
+				if( PlayerPrefs.GetInt("mission"+temp+"Locked") == 1)
+				{
+					lockStatus.gameObject.SetActive(true);
+					nextLockedButton.text = "UNLOCK";
+				}
+				else
+				{
+					nextLockedButton.text = "NEXT";
+          lockStatus.gameObject.SetActive(false);
+				}
+			}
+			
+			public void ButtonPressed()
+			{
+    GameObject.Find("SoundManager").GetComponent<SoundManager>().playSound();
+		if(PlayerPrefs.GetInt("mission" + temp + "Locked") == 1)
+		{
+            // Cash is compared but never subtracted when a mission is unlocked.
+            if (PlayerPrefs.GetInt("CurrentCash") >= PlayerPrefs.GetInt("bucksToUnlockMission"))
+            {
+              PlayerPrefs.SetInt("mission" + temp + "Locked", 0);
+              PlayerPrefs.Save();
+              nextLockedButton.text = "NEXT";
+              lockStatus.gameObject.SetActive(false);
+            }
+            else
+              AndroidMessage.Create("Sorry", "Sorry! Mission is Locked... Please Complete previous missions to unlock this one.");
+
+		}
+		else
+		{
+				// These values hand the mission's reward, time limit and 1-based index to the
+				// flight scene via PlayerPrefs.
+				PlayerPrefs.SetInt("EarnedCash", PlayerPrefs.GetInt("Mission" + temp + "Reward"));
+				PlayerPrefs.SetInt("MissionTime" , PlayerPrefs.GetInt("Level" + temp + "Time"));
+				PlayerPrefs.SetInt("MissionSelected", temp);
+				PlayerPrefs.Save();
+				Application.LoadLevel(2);
+
+			}
+		}
+
+    public void BackButtonPressed()
+    {
+      GameObject.Find("SoundManager").GetComponent<SoundManager>().playSound();
+      Application.LoadLevel(0);
+    }
+}
