@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Lifts the helicopter by its engine force; ThrottleControl raises or lowers EngineForce every
+/// frame from the throttle slider.
+/// </summary>
+public class HelicopterController : MonoBehaviour
+{
+    public float EngineForce;
+
+    void FixedUpdate()
+    {
+        // Positive force climbs and negative force sinks, by EngineForce units per second.
+        transform.position = transform.position + Vector3.up * (EngineForce * Time.deltaTime);
+
+        if (UIGameController.runtime)
+        {
+            UIGameController.runtime.EngineForceView.text = EngineForce.ToString("0.00");
+        }
+    }
+}
