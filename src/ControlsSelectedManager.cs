@@ -32,7 +32,7 @@ public class ControlsSelectedManager : MonoBehaviour {
         GameObject.Find("SoundManager").GetComponent<SoundManager>().playSound();
         // Stored before the load so the scene at build index 5 can read the choice. Save writes it
         // to disk so it survives the app closing.
-        PlayerPrefs.SetInt ("controlsSelected", num);
+        PlayerPrefs.SetInt ("ControlsSelected", num);
         PlayerPrefs.Save ();
 
         Application.LoadLevel (5);

@@ -45,21 +45,18 @@ public class SelectHelicopterManager : MonoBehaviour
             {
                 PlayerPrefs.SetInt("Heli" + num + "Locked",0);
 
-                // Deducted and saved here before removeBucks is called with the same price.
-                PlayerPrefs.SetInt("CurrentCash", PlayerPrefs.GetInt("CurrentCash") - PlayerPrefs.GetInt("CashToUnlockHeli") );
+                GameObject.Find("GlobalGameObject").GetComponent<GlobalGameObject>().removeBucks(PlayerPrefs.GetInt("CashToUnlockHeli"));
 
                 playerCash.text = ""+PlayerPrefs.GetInt("CurrentCash");
 
                 PlayerPrefs.Save();
-              
-                GameObject.Find("GlobalGameObject").GetComponent<GlobalGameObject>().removeBucks(PlayerPrefs.GetInt("CashToUnlockHeli"));
 
                 lockMessage.text = "AVAILABLE";
                 lockStatus.gameObject.SetActive(false);
 
                 // Unlocking also selects the helicopter and goes straight to scene 4, the same as
                 // picking an unlocked one.
-                PlayerPrefs.SetInt("helicopterSelected",num);
+                PlayerPrefs.SetInt("SelectedHelicopter",num);
                 PlayerPrefs.Save();
 
                 Application.LoadLevel(4);
@@ -71,7 +68,7 @@ public class SelectHelicopterManager : MonoBehaviour
         }
         else
         {
-            PlayerPrefs.SetInt("helicopterSelected",num);
+            PlayerPrefs.SetInt("SelectedHelicopter",num);
             PlayerPrefs.Save();
 
             Application.LoadLevel(4);

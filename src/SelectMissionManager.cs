@@ -50,13 +50,11 @@ public class SelectMissionManager : MonoBehaviour
             {
                 PlayerPrefs.SetInt("Mission" + num + "Locked",0);
 
-                PlayerPrefs.SetInt("CurrentCash", PlayerPrefs.GetInt("CurrentCash") - PlayerPrefs.GetInt("CashToUnlockMission") );
+                GameObject.Find("GlobalGameObject").GetComponent<GlobalGameObject>().removeBucks(PlayerPrefs.GetInt("CashToUnlockMission"));
 
                 playerCash.text = ""+PlayerPrefs.GetInt("CurrentCash");
 
                 PlayerPrefs.Save();
-              
-                GameObject.Find("GlobalGameObject").GetComponent<GlobalGameObject>().removeBucks(PlayerPrefs.GetInt("CashToUnlockMission"));
 
                 // Hides the overlay at once so the button shows as unlocked before the scene
                 // changes.
