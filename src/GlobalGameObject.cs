@@ -90,6 +90,56 @@ public class GlobalGameObject : MonoBehaviour
             PlayerPrefs.SetInt("Mission14Stops",10);
             PlayerPrefs.SetInt("Mission15Stops",12);
 
+            //Objective and reward of each race mission
+            PlayerPrefs.SetString("Mission1Objective", "Fly through the city checkpoints and land on the hospital pad");
+            PlayerPrefs.SetInt("Mission1Reward", 150);
+            PlayerPrefs.SetString("Mission2Objective", "Follow the river checkpoints to the harbour pad");
+            PlayerPrefs.SetInt("Mission2Reward", 200);
+            PlayerPrefs.SetString("Mission3Objective", "Cross the bridge checkpoints and land at the fire station");
+            PlayerPrefs.SetInt("Mission3Reward", 250);
+            PlayerPrefs.SetString("Mission4Objective", "Weave between the towers and land on the rooftop pad");
+            PlayerPrefs.SetInt("Mission4Reward", 300);
+            PlayerPrefs.SetString("Mission5Objective", "Fly the coast checkpoints to the lighthouse pad");
+            PlayerPrefs.SetInt("Mission5Reward", 350);
+            PlayerPrefs.SetString("Mission6Objective", "Thread the valley checkpoints and land at the camp");
+            PlayerPrefs.SetInt("Mission6Reward", 400);
+            PlayerPrefs.SetString("Mission7Objective", "Climb the mountain checkpoints to the summit pad");
+            PlayerPrefs.SetInt("Mission7Reward", 450);
+            PlayerPrefs.SetString("Mission8Objective", "Race the storm through the forest checkpoints");
+            PlayerPrefs.SetInt("Mission8Reward", 500);
+            PlayerPrefs.SetString("Mission9Objective", "Fly the night route over the city to the hospital pad");
+            PlayerPrefs.SetInt("Mission9Reward", 550);
+            PlayerPrefs.SetString("Mission10Objective", "Follow the highway checkpoints to the crash site");
+            PlayerPrefs.SetInt("Mission10Reward", 600);
+            PlayerPrefs.SetString("Mission11Objective", "Cross the islands and land on the ship's pad");
+            PlayerPrefs.SetInt("Mission11Reward", 650);
+            PlayerPrefs.SetString("Mission12Objective", "Fly every checkpoint of the grand tour and land at base");
+            PlayerPrefs.SetInt("Mission12Reward", 700);
+
+            //Seconds to fly each level's course
+            PlayerPrefs.SetInt("Level1Time", 100);
+            PlayerPrefs.SetInt("Level2Time", 110);
+            PlayerPrefs.SetInt("Level3Time", 120);
+            PlayerPrefs.SetInt("Level4Time", 130);
+            PlayerPrefs.SetInt("Level5Time", 140);
+            PlayerPrefs.SetInt("Level6Time", 150);
+            PlayerPrefs.SetInt("Level7Time", 160);
+            PlayerPrefs.SetInt("Level8Time", 170);
+            PlayerPrefs.SetInt("Level9Time", 180);
+            PlayerPrefs.SetInt("Level10Time", 190);
+            PlayerPrefs.SetInt("Level11Time", 200);
+            PlayerPrefs.SetInt("Level12Time", 210);
+
+            //Helicopter names and stats, from 0 to 1
+            PlayerPrefs.SetString("Helicopter1Name", "Rescue Hawk");
+            PlayerPrefs.SetFloat("Helicopter1Speed", 0.6f);
+            PlayerPrefs.SetFloat("Helicopter1Controls", 0.8f);
+            PlayerPrefs.SetFloat("Helicopter1Engine", 0.5f);
+            PlayerPrefs.SetString("Helicopter2Name", "Storm Lifter");
+            PlayerPrefs.SetFloat("Helicopter2Speed", 0.9f);
+            PlayerPrefs.SetFloat("Helicopter2Controls", 0.6f);
+            PlayerPrefs.SetFloat("Helicopter2Engine", 0.9f);
+
             
             // Saved at once so that a crash before quitting does not lose the defaults.
             PlayerPrefs.Save();
