@@ -1,0 +1,82 @@
+using System;
+using System.Globalization;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Plays the engine's part: loads scene 0, then reads one command a line until input ends or the
+/// game quits. Saved prefs live in prefs.json in the working folder.
+/// </summary>
+public static class Host
+{
+    static bool quit;
+
+    public static void Main()
+    {
+        Application.quitting += () => quit = true;
+        Start("prefs.json");
+        string line;
+        while (!quit && (line = Console.ReadLine()) != null)
+            Command(line);
+    }
+
+    /// <summary>Loads scene 0 and runs the frames its managers need to start and cache their ads.</summary>
+    public static void Start(string prefsFile)
+    {
+        Engine.Reset(prefsFile);
+        Scenes.Register();
+        Application.bundleIdentifier = "com.example.helicopterrescue";
+        Application.LoadLevel(0);
+        Frames(5);
+    }
+
+    public static void Frames(int count)
+    {
+        for (int i = 0; i < count; i++)
+            Engine.Frame();
+    }
+
+    public static void Command(string line)
+    {
+        string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        switch (words.Length == 0 ? "" : words[0])
+        {
+            case "tap" when words.Length > 1:
+                Tap(words[1].Split('.'), words.Length > 2 ? new object[] { int.Parse(words[2]) } : null);
+                break;
+            case "key" when words.Length > 1 && words[1] == "escape":
+                Engine.PressKey(KeyCode.Escape);
+                break;
+            case "touch" when words.Length > 2:
+                Engine.Trigger(GameObject.Find(words[1]), GameObject.Find(words[2]).GetComponent<Collider>());
+                break;
+            case "slide" when words.Length > 2:
+                GameObject.Find(words[1]).GetComponent<Slider>().value = float.Parse(words[2], CultureInfo.InvariantCulture);
+                break;
+            case "frames" when words.Length > 1:
+                Frames(int.Parse(words[1]));
+                return;
+            case "show":
+                foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
+                    Console.WriteLine("  " + t.gameObject.name + (t.GetComponent<Text>() ? ": " + t.GetComponent<Text>().text : ""));
+                return;
+            default:
+                Console.WriteLine("commands: tap Class.Method [int] | key escape | touch Object Other | slide Object value | frames N | show");
+                return;
+        }
+        // The rest of the frame the input came in, and one more for a newly loaded scene to start.
+        Frames(2);
+    }
+
+    static void Tap(string[] target, object[] args)
+    {
+        foreach (MonoBehaviour script in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>())
+        {
+            if (script.GetType().Name != target[0]) continue;
+            script.GetType().GetMethod(target[1], BindingFlags.Public | BindingFlags.Instance).Invoke(script, args);
+            return;
+        }
+        Console.WriteLine("no active " + target[0]);
+    }
+}

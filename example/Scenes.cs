@@ -1,0 +1,156 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+/// <summary>
+/// The rescue build's scene table: each scene's objects, named as the scripts find them, with the
+/// inspector fields filled. Art and sounds are blank placeholders.
+/// </summary>
+public static class Scenes
+{
+    public static void Register()
+    {
+        SceneManager.AddScene(0, "MainMenu", MainMenu);
+        SceneManager.AddScene(1, "SelectMode", () => Make("SelectModeManager").AddComponent<SelectModeManager>().playerCash = Label("Cash"));
+        SceneManager.AddScene(2, "SelectMission", SelectMission);
+        SceneManager.AddScene(3, "SelectHelicopter", SelectHelicopter);
+        SceneManager.AddScene(4, "SelectControls", () => Make("ControlsSelectedManager").AddComponent<ControlsSelectedManager>().playerCash = Label("Cash"));
+        SceneManager.AddScene(5, "Loading", () => Make("Loading").AddComponent<Loading>());
+        SceneManager.AddScene(6, "Main", Flight);
+        SceneManager.AddScene(7, "MissionWon", MissionWon);
+        SceneManager.AddScene(8, "MissionLost", () => Make("MissionLostManager").AddComponent<MissionLostManager>().playerCash = Label("Cash"));
+        SceneManager.AddScene(9, "Store", () => { });
+    }
+
+    public static GameObject Make(string name, GameObject parent = null, bool active = true)
+    {
+        var o = new GameObject(name);
+        o.transform.parent = parent?.transform;
+        o.SetActive(active);
+        return o;
+    }
+
+    public static Text Label(string name, GameObject parent = null, bool active = true) =>
+        Make(name, parent, active).AddComponent<Text>();
+
+    public static AudioClip Clip(string name, float length) => new AudioClip { name = name, length = length };
+
+    static void MainMenu()
+    {
+        GameObject sound = Make("SoundManager");
+        sound.AddComponent<AudioSource>();
+        AudioClip click = Clip("click", 0.2f);
+        sound.AddComponent<SoundManager>().soundToPlay = click;
+
+        GameObject music = Make("MusicManager");
+        music.AddComponent<AudioSource>();
+        music.AddComponent<MusicManager>().songs = new[] { Clip("song1", 20), Clip("song2", 20), Clip("song3", 20) };
+
+        GlobalGameObject global = Make("GlobalGameObject").AddComponent<GlobalGameObject>();
+        global.clickSound = click;
+        global.bucksSpentAudio = Clip("bucksSpent", 0.5f);
+        global.bucksAddedAudio = Clip("bucksAdded", 0.5f);
+
+        AdsInappManager ads = Make("AdsInAppManager").AddComponent<AdsInappManager>();
+        ads.PritaVan = true;
+        ads.AdmobAndroidBannerID = "admob-banner-id";
+        ads.AdmobAndroidInterstitialID = "admob-interstitial-id";
+        ads.LeadboltAndroidID = "leadbolt-app-key";
+        ads.UnityAndroidID = "unity-game-id";
+
+        GameObject popups = Make("PopupManager");
+        PopUpManager popup = popups.AddComponent<PopUpManager>();
+        popup.popUpCanvas = Make("PopUpCanvas", popups, false);
+        popup.popUpHeadingText = Label("Heading", popup.popUpCanvas);
+        popup.popUpMessageText = Label("Message", popup.popUpCanvas);
+        popup.okButton = Make("OKButton", popup.popUpCanvas).AddComponent<Image>();
+        popup.appQuitYesButton = Make("YesButton", popup.popUpCanvas).AddComponent<Image>();
+        popup.appQuitNoButton = Make("NoButton", popup.popUpCanvas).AddComponent<Image>();
+
+        Make("CrossPromotion").AddComponent<CrossPromotion>();
+        Make("MainMenuManager").AddComponent<MainMenuManager>();
+    }
+
+    static void SelectMission()
+    {
+        SelectMissionManager manager = Make("SelectMissionManager").AddComponent<SelectMissionManager>();
+        manager.playerCash = Label("Cash");
+        manager.missionStatus = new GameObject[15];
+        for (int i = 0; i < 15; i++)
+            manager.missionStatus[i] = Make("Mission" + (i + 1) + "Lock");
+    }
+
+    static void SelectHelicopter()
+    {
+        SelectHelicopterManager manager = Make("SelectHelicopterManager").AddComponent<SelectHelicopterManager>();
+        manager.playerCash = Label("Cash");
+        manager.lockStatus = Make("Heli2Lock");
+        manager.lockMessage = Label("LockMessage");
+    }
+
+    static void Flight()
+    {
+        GameObject throttleSlider = Make("ThrottleSlider");
+        Slider slider = throttleSlider.AddComponent<Slider>();
+        slider.value = 0.5f;
+
+        GameObject arrow = Make("ArrowPointer1");
+        Make("Arrow", arrow).AddComponent<MeshRenderer>();
+        LookAtTargetController pointer = arrow.AddComponent<LookAtTargetController>();
+        pointer.timer = Label("Timer", null, false);
+        pointer.checkpointCounter = Label("CheckpointCounter");
+        pointer.slider = throttleSlider;
+        pointer.patientMessage = Make("PatientsPickedUpMessage", null, false);
+        pointer.patientMessage1 = Make("PatientsDeliveredMessage", null, false);
+        pointer.landingPoints = new GameObject[12];
+        for (int i = 0; i < 12; i++)
+            pointer.landingPoints[i] = Point("LandingPoint" + (i + 1), new Vector3(100 * (i % 4) - 150, 0, 100 * (i / 4) + 100));
+        pointer.camps = new[] { Point("Camp1", new Vector3(-300, 0, 0)), Point("Camp2", new Vector3(300, 0, 0)) };
+
+        PauseManager pause = Make("PauseManager").AddComponent<PauseManager>();
+        pause.PauseMenu = Make("PauseMenu", null, false).AddComponent<Image>();
+        Camera[] cameras = new Camera[4];
+        GameObject[] helicopters = new GameObject[2];
+        for (int i = 0; i < 2; i++)
+        {
+            helicopters[i] = Make("Helicopter" + (i + 2), null, false);
+            helicopters[i].AddComponent<Collider>();
+            helicopters[i].AddComponent<HelicopterController>();
+            GameObject main = Make("Helicopter" + (i + 2) + "MainCamera", helicopters[i]);
+            cameras[2 * i] = main.AddComponent<Camera>();
+            main.AddComponent<FollowTargetCamera>().Target = helicopters[i].transform;
+            cameras[2 * i + 1] = Make("Helicopter" + (i + 2) + "TopCamera", helicopters[i], false).AddComponent<Camera>();
+        }
+        pause.mainCamera = cameras[0];
+        pause.topCamera = cameras[1];
+        pause.mainCamera1 = cameras[2];
+        pause.topCamera1 = cameras[3];
+
+        ThrottleControl throttle = Make("ThrottleControl").AddComponent<ThrottleControl>();
+        throttle.listHelicopter = helicopters;
+        throttle.slider = slider;
+        Make("CNJoystick");
+
+        UIGameController ui = Make("UIGameController").AddComponent<UIGameController>();
+        ui.EngineForceView = Label("EngineForce");
+        ui.RestartButton = Make("RestartButton");
+        ui.InfoButton = Make("InfoButton");
+        ui.InfoPanel = Make("InfoPanel", null, false);
+    }
+
+    static GameObject Point(string name, Vector3 position)
+    {
+        GameObject point = Make(name, null, false);
+        point.transform.position = position;
+        point.AddComponent<CheckpontManager>();
+        return point;
+    }
+
+    static void MissionWon()
+    {
+        MissionWonManager manager = Make("MissionWonManager").AddComponent<MissionWonManager>();
+        manager.playerCash = Label("Cash");
+        manager.reward = Label("Reward");
+        manager.patientsSaved = Label("PatientsSaved");
+    }
+}
