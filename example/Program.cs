@@ -18,7 +18,16 @@ public static class Host
         Start("prefs.json");
         string line;
         while (!quit && (line = Console.ReadLine()) != null)
-            Command(line);
+        {
+            try
+            {
+                Command(line);
+            }
+            catch (Exception e) when (e is ArgumentException || e is FormatException)
+            {
+                Console.WriteLine(e.Message);
+            }
+        }
     }
 
     /// <summary>Loads scene 0 and runs the frames its managers need to start and cache their ads.</summary>
@@ -31,10 +40,13 @@ public static class Host
         Frames(5);
     }
 
+    /// <summary>Runs frames; a scene loaded by the last one gets another, to start before the player sees it.</summary>
     public static void Frames(int count)
     {
+        bool loaded = false;
         for (int i = 0; i < count; i++)
-            Engine.Frame();
+            loaded = Engine.Frame();
+        while (loaded) loaded = Engine.Frame();
     }
 
     public static void Command(string line)
@@ -49,10 +61,10 @@ public static class Host
                 Engine.PressKey(KeyCode.Escape);
                 break;
             case "touch" when words.Length > 2:
-                Engine.Trigger(GameObject.Find(words[1]), GameObject.Find(words[2]).GetComponent<Collider>());
+                Engine.Trigger(Find(words[1]), Find(words[2]).GetComponent<Collider>());
                 break;
             case "slide" when words.Length > 2:
-                GameObject.Find(words[1]).GetComponent<Slider>().value = float.Parse(words[2], CultureInfo.InvariantCulture);
+                Find(words[1]).GetComponent<Slider>().value = float.Parse(words[2], CultureInfo.InvariantCulture);
                 break;
             case "frames" when words.Length > 1:
                 Frames(int.Parse(words[1]));
@@ -65,18 +77,21 @@ public static class Host
                 Console.WriteLine("commands: tap Class.Method [int] | key escape | touch Object Other | slide Object value | frames N | show");
                 return;
         }
-        // The rest of the frame the input came in, and one more for a newly loaded scene to start.
-        Frames(2);
+        // The rest of the frame the input came in.
+        Frames(1);
     }
+
+    static GameObject Find(string name) => GameObject.Find(name) ?? throw new ArgumentException("no active " + name);
 
     static void Tap(string[] target, object[] args)
     {
         foreach (MonoBehaviour script in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>())
         {
             if (script.GetType().Name != target[0]) continue;
-            script.GetType().GetMethod(target[1], BindingFlags.Public | BindingFlags.Instance).Invoke(script, args);
+            MethodInfo method = script.GetType().GetMethod(target[1], BindingFlags.Public | BindingFlags.Instance);
+            (method ?? throw new ArgumentException("no method " + target[1])).Invoke(script, args);
             return;
         }
-        Console.WriteLine("no active " + target[0]);
+        throw new ArgumentException("no active " + target[0]);
     }
 }

@@ -109,14 +109,14 @@ namespace UnityEngine.SceneManagement
 
         public static void AddScene(int index, string name, Action build) => scenes[index] = (name, build);
 
-        internal static void LoadPending()
+        internal static bool LoadPending()
         {
-            if (pending == null) return;
+            if (pending == null) return false;
             int index = -1;
             foreach (var scene in scenes)
                 if (scene.Key.Equals(pending) || scene.Value.name.Equals(pending)) index = scene.Key;
             pending = null;
-            if (index < 0) return;
+            if (index < 0) return false;
             foreach (GameObject o in Engine.objects.ToArray())
                 if (o.transform.parent == null && !o.kept) o.Destroy();
             Application.loadedLevel = index;
@@ -127,6 +127,7 @@ namespace UnityEngine.SceneManagement
             Engine.building = false;
             foreach (GameObject o in Engine.objects.GetRange(before, Engine.objects.Count - before))
                 if (o.transform.parent == null) Engine.Refresh(o);
+            return true;
         }
     }
 }

@@ -195,7 +195,8 @@ namespace UnityEngine
             PlayerPrefs.Open(prefsFile);
         }
 
-        public static void Frame()
+        /// <summary>Runs one frame; true when a scene was loaded at its end.</summary>
+        public static bool Frame()
         {
             frameCount++;
             Time.deltaTime = FrameTime * Time.timeScale;
@@ -215,7 +216,7 @@ namespace UnityEngine
             foreach (Routine r in routines.ToArray())
                 if (r.frame < frameCount && r.resumeAt <= scaledTime + 1e-6) Step(r);
             keysDown.Clear();
-            SceneManager.LoadPending();
+            return SceneManager.LoadPending();
         }
 
         public static void PressKey(KeyCode key) => keysDown.Add(key);
