@@ -202,12 +202,15 @@ namespace UnityEngine
             Time.deltaTime = FrameTime * Time.timeScale;
             scaledTime += Time.deltaTime;
             realTime += FrameTime;
-            foreach (MonoBehaviour m in Live())
-                if (!m.started && m.live)
-                {
-                    m.started = true;
-                    Send(m, "Start");
-                }
+            // Scripts switched on by a Start get theirs in the same frame, before any Update.
+            List<MonoBehaviour> starting;
+            while ((starting = Live().FindAll(m => !m.started)).Count > 0)
+                foreach (MonoBehaviour m in starting)
+                    if (!m.started && m.live)
+                    {
+                        m.started = true;
+                        Send(m, "Start");
+                    }
             if (Time.timeScale > 0)
                 foreach (MonoBehaviour m in Live())
                     if (m.started && m.live) Send(m, "FixedUpdate");
