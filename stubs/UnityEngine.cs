@@ -164,7 +164,7 @@ namespace UnityEngine
     /// <summary>The player loop the host drives: frames of 0.02 s, key presses and trigger contacts.</summary>
     public static class Engine
     {
-        public const float FrameTime = 0.02f;
+        private const float FrameTime = 0.02f;
 
         internal sealed class Routine
         {
