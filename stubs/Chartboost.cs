@@ -33,32 +33,32 @@ namespace ChartboostSDK
         public static event Action<CBLocation, int> didCompleteRewardedVideo;
         public static event Action didPauseClickForConfirmation;
 
-        public static void cacheInterstitial(CBLocation location)
+        public static void cacheInterstitial(CBLocation location) => Cache("interstitial", location, didCacheInterstitial);
+
+        public static bool hasInterstitial(CBLocation location) => AdServer.IsReady(Ad("interstitial", location));
+
+        public static void showInterstitial(CBLocation location) =>
+            Show("interstitial", location, shouldDisplayInterstitial, didDisplayInterstitial);
+
+        public static void cacheRewardedVideo(CBLocation location) => Cache("rewarded video", location, didCacheRewardedVideo);
+
+        public static bool hasRewardedVideo(CBLocation location) => AdServer.IsReady(Ad("rewarded video", location));
+
+        public static void showRewardedVideo(CBLocation location) =>
+            Show("rewarded video", location, shouldDisplayRewardedVideo, didDisplayRewardedVideo);
+
+        private static string Ad(string kind, CBLocation location) => "Chartboost " + kind + " at " + location;
+
+        private static void Cache(string kind, CBLocation location, Action<CBLocation> didCache)
         {
-            AdServer.Cache("Chartboost interstitial at " + location);
-            didCacheInterstitial?.Invoke(location);
+            AdServer.Cache(Ad(kind, location));
+            didCache?.Invoke(location);
         }
 
-        public static bool hasInterstitial(CBLocation location) => AdServer.IsReady("Chartboost interstitial at " + location);
-
-        public static void showInterstitial(CBLocation location)
+        private static void Show(string kind, CBLocation location, Func<CBLocation, bool> shouldDisplay, Action<CBLocation> didDisplay)
         {
-            if ((shouldDisplayInterstitial?.Invoke(location) ?? true) && AdServer.Show("Chartboost interstitial at " + location))
-                didDisplayInterstitial?.Invoke(location);
-        }
-
-        public static void cacheRewardedVideo(CBLocation location)
-        {
-            AdServer.Cache("Chartboost rewarded video at " + location);
-            didCacheRewardedVideo?.Invoke(location);
-        }
-
-        public static bool hasRewardedVideo(CBLocation location) => AdServer.IsReady("Chartboost rewarded video at " + location);
-
-        public static void showRewardedVideo(CBLocation location)
-        {
-            if ((shouldDisplayRewardedVideo?.Invoke(location) ?? true) && AdServer.Show("Chartboost rewarded video at " + location))
-                didDisplayRewardedVideo?.Invoke(location);
+            if ((shouldDisplay?.Invoke(location) ?? true) && AdServer.Show(Ad(kind, location)))
+                didDisplay?.Invoke(location);
         }
     }
 }
