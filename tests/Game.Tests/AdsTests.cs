@@ -9,7 +9,7 @@ using Xunit;
 
 public class AdsTests : GameTest
 {
-    readonly AdsInappManager ads = Find<AdsInappManager>("AdsInAppManager");
+    AdsInappManager ads => Find<AdsInappManager>("AdsInAppManager");
 
     /// <summary>The ads shown since the last call.</summary>
     string[] Shown() => Printed().Where(line => line.StartsWith("[ad]")).ToArray();
