@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Lifts the helicopter by its engine force; ThrottleControl raises or lowers EngineForce every
-/// frame from the throttle slider.
+/// frame from the throttle slider. In the race, landing on the pad after the last checkpoint wins.
 /// </summary>
 public class HelicopterController : MonoBehaviour
 {
@@ -16,6 +16,15 @@ public class HelicopterController : MonoBehaviour
         if (UIGameController.runtime)
         {
             UIGameController.runtime.EngineForceView.text = EngineForce.ToString("0.00");
+        }
+    }
+
+    void OnTriggerEnter(Collider other)
+    {
+        // TimeScoreManager names the landing pad "LandingPad" once every checkpoint is passed.
+        if (other.gameObject.name == "LandingPad")
+        {
+            Application.LoadLevel(8);
         }
     }
 }
