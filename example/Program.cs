@@ -6,16 +6,17 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Plays the engine's part: loads scene 0, then reads one command a line until input ends or the
-/// game quits. Saved prefs live in prefs.json in the working folder.
+/// game quits. Saved prefs live in prefs.json in the working folder. The argument "race" starts
+/// the checkpoint-race variant's screens.
 /// </summary>
 public static class Host
 {
     static bool quit;
 
-    public static void Main()
+    public static void Main(string[] args)
     {
         Application.quitting += () => quit = true;
-        Start("prefs.json");
+        Start("prefs.json", Array.IndexOf(args, "race") >= 0);
         string line;
         while (!quit && (line = Console.ReadLine()) != null)
         {
@@ -31,10 +32,11 @@ public static class Host
     }
 
     /// <summary>Loads scene 0 and runs the frames its managers need to start and cache their ads.</summary>
-    public static void Start(string prefsFile)
+    public static void Start(string prefsFile, bool race = false)
     {
         Engine.Reset(prefsFile);
         Scenes.Register();
+        if (race) Scenes.RegisterRace();
         Application.bundleIdentifier = "com.example.helicopterrescue";
         Application.LoadLevel(0);
         Frames(5);

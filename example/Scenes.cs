@@ -3,8 +3,9 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
-/// The rescue build's scene table: each scene's objects, named as the scripts find them, with the
-/// inspector fields filled. Art and sounds are blank placeholders.
+/// The rescue build's scene table, and the checkpoint-race variant's screens that replace some of its
+/// scenes: each scene's objects, named as the scripts find them, with the inspector fields filled.
+/// Art and sounds are blank placeholders.
 /// </summary>
 public static class Scenes
 {
@@ -20,6 +21,17 @@ public static class Scenes
         SceneManager.AddScene(7, "MissionWon", MissionWon);
         SceneManager.AddScene(8, "MissionLost", () => Make("MissionLostManager").AddComponent<MissionLostManager>().playerCash = Label("Cash"));
         SceneManager.AddScene(9, "Store", () => { });
+    }
+
+    /// <summary>The race variant's scenes, numbered by its own loads, over the rescue build's 1-4, 7 and 8.</summary>
+    public static void RegisterRace()
+    {
+        SceneManager.AddScene(1, "MissionSelect", MissionBrowser);
+        SceneManager.AddScene(2, "HelicopterSelect", HelicopterBrowser);
+        SceneManager.AddScene(3, "ControlSelect", ControlBrowser);
+        SceneManager.AddScene(4, "Race", Race);
+        SceneManager.AddScene(7, "RaceLost", RaceLost);
+        SceneManager.AddScene(8, "RaceWon", RaceWon);
     }
 
     public static GameObject Make(string name, GameObject parent = null, bool active = true)
@@ -152,5 +164,66 @@ public static class Scenes
         manager.playerCash = Label("Cash");
         manager.reward = Label("Reward");
         manager.patientsSaved = Label("PatientsSaved");
+    }
+
+    static Slider Bar(string name) => Make(name).AddComponent<Slider>();
+
+    static void MissionBrowser()
+    {
+        MissionSelectScriptManager m = Make("MissionSelectScriptManager").AddComponent<MissionSelectScriptManager>();
+        (m.lockStatus, m.nextLockedButton, m.MissionObjective) = (Label("Lock"), Label("NextButton"), Label("Objective"));
+        (m.Reward, m.CurrentCash) = (Label("Reward"), Label("Cash"));
+        Make("Forward").tag = "forward arrow";
+        Make("Back").tag = "back arrow";
+    }
+
+    static void HelicopterBrowser()
+    {
+        SelectHelicopterScriptManager m = Make("SelectHelicopterScriptManager").AddComponent<SelectHelicopterScriptManager>();
+        (m.HelicopterName, m.availibility, m.nextLockIndicator, m.HeliName) = (Label("Title"), Label("Availability"), Label("NextLock"), Label("HeliName"));
+        (m.CurrentCash, m.controlsImage, m.forwardarrow, m.backarrow) = (Label("Cash"), Make("Picture").AddComponent<Image>(), Make("Forward"), Make("Back"));
+        (m.speedSlider, m.controlSlider, m.engineSlider) = (Bar("Speed"), Bar("Control"), Bar("Engine"));
+    }
+
+    static void ControlBrowser()
+    {
+        SelectControlScriptManager m = Make("SelectControlScriptManager").AddComponent<SelectControlScriptManager>();
+        (m.backarrow, m.forwardarrow, m.currentCash, m.controlText) = (Make("Back"), Make("Forward"), Label("Cash"), Label("Control"));
+        m.controlsImage = Make("Picture").AddComponent<Image>();
+    }
+
+    static void Race()
+    {
+        TimeScoreManager t = Make("TimeScoreManager").AddComponent<TimeScoreManager>();
+        t.CheckpointsList = new GameObject[12];
+        for (int course = 0; course < 12; course++)
+        {
+            t.CheckpointsList[course] = Make("Course" + (course + 1), null, false);
+            t.CheckpointsList[course].AddComponent<CheckpointController>();
+            for (int i = 1; i <= 3; i++)
+                Make("Course" + (course + 1) + "Checkpoint" + i, t.CheckpointsList[course]).AddComponent<Checkpoint>();
+        }
+        t.HelicopterList = new GameObject[2];
+        for (int i = 0; i < 2; i++)
+        {
+            t.HelicopterList[i] = Make("Helicopter" + (i + 2), null, false);
+            t.HelicopterList[i].AddComponent<Collider>();
+            t.HelicopterList[i].AddComponent<HelicopterController>();
+        }
+        t.landingPad = Make("Helipad");
+        t.landingPad.AddComponent<Collider>();
+        (t.timeRemaining, t.checkpointCount) = (Label("TimeRemaining"), Label("CheckpointCount"));
+    }
+
+    static void RaceLost()
+    {
+        MissionLostScriptManager m = Make("MissionLostScriptManager").AddComponent<MissionLostScriptManager>();
+        (m.currentCash, m.displayTime) = (Label("Cash"), Label("Time"));
+    }
+
+    static void RaceWon()
+    {
+        MissionWonScriptManager m = Make("MissionWonScriptManager").AddComponent<MissionWonScriptManager>();
+        (m.CurrentCash, m.Reward, m.timeSpent, m.nextMissionObj) = (Label("Cash"), Label("Reward"), Label("Time"), Label("NextObjective"));
     }
 }

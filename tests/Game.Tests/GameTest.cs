@@ -6,16 +6,16 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each test starts the host on empty prefs, with scene 0 up, and reads what it prints.</summary>
+/// <summary>Each test starts the host (or its race variant) on empty prefs, with scene 0 up, and reads what it prints.</summary>
 public abstract class GameTest : IDisposable
 {
     private readonly StringWriter output = new StringWriter();
     private readonly TextWriter console = Console.Out;
 
-    protected GameTest()
+    protected GameTest(bool race = false)
     {
         Console.SetOut(output);
-        Host.Start(null);
+        Host.Start(null, race);
     }
 
     public void Dispose() => Console.SetOut(console);
