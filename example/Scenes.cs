@@ -125,9 +125,7 @@ public static class Scenes
         GameObject[] helicopters = new GameObject[2];
         for (int i = 0; i < 2; i++)
         {
-            helicopters[i] = Make("Helicopter" + (i + 2), null, false);
-            helicopters[i].AddComponent<Collider>();
-            helicopters[i].AddComponent<HelicopterController>();
+            helicopters[i] = Helicopter(i + 2);
             GameObject main = Make("Helicopter" + (i + 2) + "MainCamera", helicopters[i]);
             cameras[2 * i] = main.AddComponent<Camera>();
             main.AddComponent<FollowTargetCamera>().Target = helicopters[i].transform;
@@ -148,6 +146,15 @@ public static class Scenes
         ui.RestartButton = Make("RestartButton");
         ui.InfoButton = Make("InfoButton");
         ui.InfoPanel = Make("InfoPanel", null, false);
+    }
+
+    /// <summary>A helicopter, switched off until the selection switches it on.</summary>
+    static GameObject Helicopter(int number)
+    {
+        GameObject helicopter = Make("Helicopter" + number, null, false);
+        helicopter.AddComponent<Collider>();
+        helicopter.AddComponent<HelicopterController>();
+        return helicopter;
     }
 
     static GameObject Point(string name, Vector3 position)
@@ -203,13 +210,7 @@ public static class Scenes
             for (int i = 1; i <= 3; i++)
                 Make("Course" + (course + 1) + "Checkpoint" + i, t.CheckpointsList[course]).AddComponent<Checkpoint>();
         }
-        t.HelicopterList = new GameObject[2];
-        for (int i = 0; i < 2; i++)
-        {
-            t.HelicopterList[i] = Make("Helicopter" + (i + 2), null, false);
-            t.HelicopterList[i].AddComponent<Collider>();
-            t.HelicopterList[i].AddComponent<HelicopterController>();
-        }
+        t.HelicopterList = new[] { Helicopter(2), Helicopter(3) };
         t.landingPad = Make("Helipad");
         t.landingPad.AddComponent<Collider>();
         (t.timeRemaining, t.checkpointCount) = (Label("TimeRemaining"), Label("CheckpointCount"));
