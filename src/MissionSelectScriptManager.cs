@@ -93,10 +93,10 @@ public class MissionSelectScriptManager : MonoBehaviour {
     GameObject.Find("SoundManager").GetComponent<SoundManager>().playSound();
 		if(PlayerPrefs.GetInt("mission" + temp + "Locked") == 1)
 		{
-            // Cash is compared but never subtracted when a mission is unlocked.
-            if (PlayerPrefs.GetInt("CurrentCash") >= PlayerPrefs.GetInt("bucksToUnlockMission"))
+            if (PlayerPrefs.GetInt("CurrentCash") >= PlayerPrefs.GetInt("CashToUnlockMission"))
             {
               PlayerPrefs.SetInt("mission" + temp + "Locked", 0);
+              GameObject.Find("GlobalGameObject").GetComponent<GlobalGameObject>().removeBucks(PlayerPrefs.GetInt("CashToUnlockMission"));
               PlayerPrefs.Save();
               nextLockedButton.text = "NEXT";
               lockStatus.gameObject.SetActive(false);

@@ -100,10 +100,10 @@ public class SelectHelicopterScriptManager : MonoBehaviour {
 
     if(PlayerPrefs.GetInt("heli" + temp + "locked") == 1)
     {
-      // Unlocking compares against the mission unlock price and does not deduct any cash.
-      if (PlayerPrefs.GetInt("CurrentCash") >= PlayerPrefs.GetInt("bucksToUnlockMission"))
+      if (PlayerPrefs.GetInt("CurrentCash") >= PlayerPrefs.GetInt("CashToUnlockHeli"))
       {
         PlayerPrefs.SetInt("heli" + temp + "locked", 0);
+        GameObject.Find("GlobalGameObject").GetComponent<GlobalGameObject>().removeBucks(PlayerPrefs.GetInt("CashToUnlockHeli"));
         PlayerPrefs.Save();
         availibility.text = "AVAILABLE";
         nextLockIndicator.text = "NEXT";
