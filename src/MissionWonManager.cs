@@ -52,9 +52,9 @@ public class MissionWonManager : MonoBehaviour
     {
         GameObject.Find("SoundManager").GetComponent<SoundManager>().playSound();
 
-        // currentLevel is already the next mission here. If the test fails, levelSelected keeps
-        // its old value and scene 5 loads that mission again.
-        if(currentLevel < 15)
+        // currentLevel is already the next mission here. After the last mission (15) levelSelected
+        // keeps its old value and scene 5 loads that mission again.
+        if(currentLevel <= 15)
         {
             PlayerPrefs.SetInt("levelSelected", currentLevel);
             PlayerPrefs.Save(); 

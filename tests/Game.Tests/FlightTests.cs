@@ -170,7 +170,10 @@ public class FlightTests : GameTest
         PlayerPrefs.SetInt("levelSelected", 14);
         Load(7);
         Run("tap MissionWonManager.NextMissionClicked");
-        Assert.Equal(14, PlayerPrefs.GetInt("levelSelected"));
+        Assert.Equal(15, PlayerPrefs.GetInt("levelSelected"));
+        Load(7);
+        Run("tap MissionWonManager.NextMissionClicked");
+        Assert.Equal(15, PlayerPrefs.GetInt("levelSelected"));
         Load(7);
         Run("tap MissionWonManager.MainMenuClicked");
         Assert.Equal(0, Application.loadedLevel);
