@@ -57,8 +57,8 @@ public class MissionLostScriptManager : MonoBehaviour {
             urlString = "https://play.google.com/store/apps/details?id=com.example.game.three";
         }
 
-        // This second chain always runs, so for 1 to 3 the App Store link replaces the Play link;
-        // any other number opens an empty URL.
+        // On iOS the App Store link replaces the Play link; any other number opens an empty URL.
+#if UNITY_IOS
         if (gamenumber == 1)
         {
             urlString = "https://itunes.apple.com/us/app/example-game-one/id000000001?mt=8";
@@ -71,6 +71,7 @@ public class MissionLostScriptManager : MonoBehaviour {
         {
             urlString = "https://itunes.apple.com/us/app/example-game-three/id000000003?mt=8";
         } 
+#endif
 
         Application.OpenURL(urlString);
     }

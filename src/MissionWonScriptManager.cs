@@ -103,6 +103,7 @@ public class MissionWonScriptManager : MonoBehaviour {
             urlString = "https://play.google.com/store/apps/details?id=com.example.game.three";
         }
 
+#if UNITY_IOS
         if (gamenumber == 1)
         {
             urlString = "https://itunes.apple.com/us/app/example-game-one/id000000001?mt=8";
@@ -115,6 +116,7 @@ public class MissionWonScriptManager : MonoBehaviour {
         {
             urlString = "https://itunes.apple.com/us/app/example-game-three/id000000003?mt=8";
         } 
+#endif
 
         Application.OpenURL(urlString);
     }
