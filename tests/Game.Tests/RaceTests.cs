@@ -34,7 +34,14 @@ public class RaceTests : GameTest
         Assert.True(PlayerPrefs.GetInt("MissionTime") >= 60);
         Assert.Equal(11, PlayerPrefs.GetInt("MissionSelected"));
         Assert.Equal(2, Application.loadedLevel);
-        Run("tap SelectHelicopterScriptManager.BackButtonPressed", "tap MissionSelectScriptManager.BackButtonPressed");
+        Run("tap SelectHelicopterScriptManager.BackButtonPressed");
+        PlayerPrefs.SetInt("mission2Locked", 1);
+        PlayerPrefs.SetInt("CurrentCash", 1000);
+        Run("tap MissionSelectScriptManager.Next", "tap MissionSelectScriptManager.ButtonPressed");
+        Assert.Equal("NEXT", Text("NextButton"));
+        Assert.Equal(250, PlayerPrefs.GetInt("CurrentCash"));
+        Assert.Equal(1, Application.loadedLevel);
+        Run("tap MissionSelectScriptManager.BackButtonPressed");
         Assert.Equal(0, Application.loadedLevel);
     }
 
@@ -51,6 +58,14 @@ public class RaceTests : GameTest
         Assert.Equal(PlayerPrefs.GetFloat("Helicopter2Speed"), Find<Slider>("Speed").value);
         Assert.InRange(Find<Slider>("Engine").value, 0.1f, 1);
         Assert.False(Active("Forward"));
+        PlayerPrefs.SetInt("heli2locked", 1);
+        PlayerPrefs.SetInt("CurrentCash", 3000);
+        Run("tap SelectHelicopterScriptManager.ButtonPressed");
+        Assert.Contains("[dialog] Sorry: You have not enough bucks to unlock this item!", Printed());
+        PlayerPrefs.SetInt("CurrentCash", 4000);
+        Run("tap SelectHelicopterScriptManager.ButtonPressed");
+        Assert.Equal("AVAILABLE", Text("Availability"));
+        Assert.Equal(500, PlayerPrefs.GetInt("CurrentCash"));
         Run("tap SelectHelicopterScriptManager.ButtonPressed");
         Assert.Equal(2, PlayerPrefs.GetInt("SelectedHelicopter"));
         Assert.Equal(3, Application.loadedLevel);
@@ -111,7 +126,7 @@ public class RaceTests : GameTest
         Assert.Contains("[ad] Chartboost interstitial at Level Complete", printed);
         Assert.Contains("[ad] Unity Ads video at unity-game-id", printed);
         Run("tap MissionWonScriptManager.gameClicked 2");
-        Assert.Contains("[url] https://itunes.apple.com/us/app/example-game-two/id000000002?mt=8", Printed());
+        Assert.Contains("[url] https://play.google.com/store/apps/details?id=com.example.game.two", Printed());
         Run("tap MissionWonScriptManager.NextMissionButton");
         Assert.Equal(4, Application.loadedLevel);
         PlayerPrefs.SetInt("MissionSelected", 12);
@@ -135,6 +150,8 @@ public class RaceTests : GameTest
         Assert.Equal("100", Text("Cash"));
         Assert.Equal("3", Text("Time"));
         Assert.Contains("[ad] Chartboost interstitial at Level Complete", Printed());
+        Run("tap MissionLostScriptManager.gameClicked 1");
+        Assert.Contains("[url] https://play.google.com/store/apps/details?id=com.example.game.one", Printed());
         Run("tap MissionLostScriptManager.ReplayButtonPressed");
         Assert.Equal(4, Application.loadedLevel);
         Load(7);
