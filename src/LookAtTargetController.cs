@@ -86,6 +86,7 @@ public class LookAtTargetController : MonoBehaviour
             {
                 slider.gameObject.SetActive(false);
                 StartCoroutine(WinGame());
+                enabled = false;
             }
             else
             {
@@ -136,12 +137,14 @@ public class LookAtTargetController : MonoBehaviour
                         timer.gameObject.SetActive(false);
                         slider.gameObject.SetActive(false);
                         StartCoroutine(LoseGame());
+                        timerOn = false;
                     }
                     else if (timeLeft < 0 && missionFailed == false)
                     {
                         timer.gameObject.SetActive(false);
                         slider.gameObject.SetActive(false);
                         StartCoroutine(WinGame());
+                        timerOn = false;
                     }
                 }
 

@@ -123,7 +123,18 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        public virtual bool enabled { get; set; } = true;
+        private bool on = true;
+
+        /// <summary>A script switched off gets no Start or Update; its coroutines go on, as in Unity.</summary>
+        public virtual bool enabled
+        {
+            get => on;
+            set
+            {
+                on = value;
+                if (gameObject) Engine.Refresh(gameObject);
+            }
+        }
     }
 
     public class MonoBehaviour : Behaviour
