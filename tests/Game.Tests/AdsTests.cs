@@ -15,7 +15,7 @@ public class AdsTests : GameTest
     string[] Shown() => Printed().Where(line => line.StartsWith("[ad]")).ToArray();
 
     [Fact]
-    public void Job19_StartOpensTheNetworksAndCachesEveryAd()
+    public void StartOpensTheNetworksAndCachesEveryAd()
     {
         string[] printed = Printed();
         Assert.Equal("[Leadbolt] session leadbolt-app-key", printed[1]);
@@ -79,7 +79,7 @@ public class AdsTests : GameTest
     }
 
     [Fact]
-    public void Job20_IosAdRequestCarriesEverySetFieldAndOnlyThose()
+    public void IosAdRequestCarriesEverySetFieldAndOnlyThose()
     {
         AdRequest request = new AdRequest.Builder().Build();
         request.Keywords.AddRange(new[] { "rescue", "helicopter" });

@@ -18,7 +18,7 @@ public class FlightTests : GameTest
         Enumerable.Range(1, count).Select(i => prefix + i).Single(Active);
 
     [Fact]
-    public void Job4_MusicPlaysLoopsAndChangesSong()
+    public void MusicPlaysLoopsAndChangesSong()
     {
         Assert.Contains("[sound] song1", Printed());
         Run("tap MusicManager.changeMusic");
@@ -30,7 +30,7 @@ public class FlightTests : GameTest
     }
 
     [Fact]
-    public void Job12_ThrottleDrivesTheSelectedHelicopter()
+    public void ThrottleDrivesTheSelectedHelicopter()
     {
         Fly(mode: 1, helicopter: 2, controls: 2);
         Assert.False(Find<AudioSource>("MusicManager").isPlaying);
@@ -63,7 +63,7 @@ public class FlightTests : GameTest
     }
 
     [Fact]
-    public void Job13_RescueDeliversPatientsToCampsUntilTheMissionIsWon()
+    public void RescueDeliversPatientsToCampsUntilTheMissionIsWon()
     {
         Fly(mode: 2, level: 2);
         string point = Lit("LandingPoint", 12);
@@ -100,7 +100,7 @@ public class FlightTests : GameTest
     }
 
     [Fact]
-    public void Job14_FollowCameraEasesTowardItsTargetAndHeading()
+    public void FollowCameraEasesTowardItsTargetAndHeading()
     {
         Fly(mode: 1);
         Transform helicopter = GameObject.Find("Helicopter2").transform;
@@ -116,7 +116,7 @@ public class FlightTests : GameTest
     }
 
     [Fact]
-    public void Job15_PauseStopsTimeAndItsMenuResumesReplaysOrLeaves()
+    public void PauseStopsTimeAndItsMenuResumesReplaysOrLeaves()
     {
         Fly(mode: 2);
         Run("touch " + Lit("LandingPoint", 12) + " Helicopter2");
@@ -149,7 +149,7 @@ public class FlightTests : GameTest
     }
 
     [Fact]
-    public void Job16_MissionWonCreditsTheRewardOnceAndUnlocksTheNextMission()
+    public void MissionWonCreditsTheRewardOnceAndUnlocksTheNextMission()
     {
         PlayerPrefs.SetInt("CurrentCash", 1000);
         PlayerPrefs.SetInt("EarnedCash", 250);
@@ -180,7 +180,7 @@ public class FlightTests : GameTest
     }
 
     [Fact]
-    public void Job17_MissionLostResumesMusicAndOffersReplayOrMenu()
+    public void MissionLostResumesMusicAndOffersReplayOrMenu()
     {
         Fly(mode: 1);
         Printed();
@@ -197,7 +197,7 @@ public class FlightTests : GameTest
     }
 
     [Fact]
-    public void Job18_RestartReloadsTheSceneNamedMain()
+    public void RestartReloadsTheSceneNamedMain()
     {
         Fly(mode: 1);
         Printed();

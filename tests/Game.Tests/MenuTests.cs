@@ -4,7 +4,7 @@ using Xunit;
 public class MenuTests : GameTest
 {
     [Fact]
-    public void Job5_MainMenuButtonsAndEscape()
+    public void MainMenuButtonsAndEscape()
     {
         Printed();
         Run("tap MainMenuManager.MoreGamesPressed", "tap MainMenuManager.RateUsPressed", "key escape");
@@ -22,7 +22,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job6_MessagePopupClosesOnOkAndQuitPopupAsksYesOrNo()
+    public void MessagePopupClosesOnOkAndQuitPopupAsksYesOrNo()
     {
         PopUpManager popup = Find<PopUpManager>("PopupManager");
         popup.DisplayPopUp();
@@ -41,7 +41,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job7_ModeSelectSavesTheModeAndGoesOnByIt()
+    public void ModeSelectSavesTheModeAndGoesOnByIt()
     {
         Run("tap MainMenuManager.PlayPressed");
         Assert.Contains("[ad] Chartboost interstitial at Level Complete", Printed());
@@ -59,7 +59,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job8_MissionSelectOpensUnlockedMissionsAndSellsLockedOnes()
+    public void MissionSelectOpensUnlockedMissionsAndSellsLockedOnes()
     {
         Load(2);
         Assert.False(Active("Mission1Lock"));
@@ -86,7 +86,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job9_HelicopterSelectPicksOrSellsAndGoesBackByMode()
+    public void HelicopterSelectPicksOrSellsAndGoesBackByMode()
     {
         PlayerPrefs.SetInt("Heli2Locked", 1);
         PlayerPrefs.SetInt("CurrentCash", 3499);
@@ -116,7 +116,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job10_ControlsSelectSavesTheChoiceUnderTheNameTheFlightReads()
+    public void ControlsSelectSavesTheChoiceUnderTheNameTheFlightReads()
     {
         PlayerPrefs.SetInt("ModeSelected", 1);
         PlayerPrefs.SetInt("SelectedHelicopter", 1);
@@ -136,7 +136,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job11_LoadingStartsTheFlightWithTimeRunning()
+    public void LoadingStartsTheFlightWithTimeRunning()
     {
         PlayerPrefs.SetInt("SelectedHelicopter", 1);
         Time.timeScale = 0;

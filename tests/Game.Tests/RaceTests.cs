@@ -16,7 +16,7 @@ public class RaceTests : GameTest
     }
 
     [Fact]
-    public void Job21_MissionBrowserShowsEachMissionAndSelectsIt()
+    public void MissionBrowserShowsEachMissionAndSelectsIt()
     {
         Run("tap MainMenuManager.PlayPressed");
         Assert.Equal(PlayerPrefs.GetString("Mission1Objective"), Text("Objective"));
@@ -46,7 +46,7 @@ public class RaceTests : GameTest
     }
 
     [Fact]
-    public void Job22_HelicopterBrowserShowsEachHelicopterAndPicksIt()
+    public void HelicopterBrowserShowsEachHelicopterAndPicksIt()
     {
         PlayerPrefs.SetInt("ModeSelected", 2);
         Printed();
@@ -72,7 +72,7 @@ public class RaceTests : GameTest
     }
 
     [Fact]
-    public void Job23_ControlBrowserSavesTouchOrAccelerometer()
+    public void ControlBrowserSavesTouchOrAccelerometer()
     {
         Picked(1, 1);
         Load(3);
@@ -88,7 +88,7 @@ public class RaceTests : GameTest
     }
 
     [Fact]
-    public void Job24_RacePassesTheCheckpointsInOrderAndLandsOnThePad()
+    public void RacePassesTheCheckpointsInOrderAndLandsOnThePad()
     {
         Picked(2, 2);
         Load(4);
@@ -108,7 +108,7 @@ public class RaceTests : GameTest
     }
 
     [Fact]
-    public void Job25_RaceWonPaysTheRewardAndSelectsTheNextMission()
+    public void RaceWonPaysTheRewardAndSelectsTheNextMission()
     {
         PlayerPrefs.SetInt("EarnedCash", 300);
         Picked(3, 1);
@@ -138,7 +138,7 @@ public class RaceTests : GameTest
     }
 
     [Fact]
-    public void Job26_RaceLostOnTimeOutShowsCashAndTimeThenReplayOrMenu()
+    public void RaceLostOnTimeOutShowsCashAndTimeThenReplayOrMenu()
     {
         Picked(1, 1);
         Load(4);

@@ -6,7 +6,7 @@ using Xunit;
 public class StartTests : GameTest
 {
     [Fact]
-    public void Job1_FirstLaunchDefaultsAreWrittenOnceAndLaterStartsKeepProgress()
+    public void FirstLaunchDefaultsAreWrittenOnceAndLaterStartsKeepProgress()
     {
         string file = Path.Combine(Path.GetTempPath(), "prefs-" + Path.GetRandomFileName());
         Host.Start(file);
@@ -24,7 +24,7 @@ public class StartTests : GameTest
     }
 
     [Fact]
-    public void Job2_WalletChangesCashAndPlaysTheBucksSoundsThenTheClickAgain()
+    public void WalletChangesCashAndPlaysTheBucksSoundsThenTheClickAgain()
     {
         GlobalGameObject wallet = Find<GlobalGameObject>("GlobalGameObject");
         Printed();
@@ -37,7 +37,7 @@ public class StartTests : GameTest
     }
 
     [Fact]
-    public void Job3_OneClickManagerAcrossLoadsPlaysTheClickOncePerButton()
+    public void OneClickManagerAcrossLoadsPlaysTheClickOncePerButton()
     {
         Run("tap MainMenuManager.PlayPressed", "tap SelectModeManager.BackClicked");
         Assert.Equal(0, Application.loadedLevel);
