@@ -14,14 +14,14 @@ public class MissionSelectScriptManager : MonoBehaviour {
 	
   public Text CurrentCash;
 
-  private int temp;
+  private int currentMission;
   public GameObject forwardArrow;
   public GameObject backArrow;
 
   void Start()
   {
     lockStatus.gameObject.SetActive(false);
-		temp = 1;
+		currentMission = 1;
     // Overrides any inspector-assigned arrows with the tagged objects in the scene.
     forwardArrow = GameObject.FindGameObjectWithTag("forward arrow");
     backArrow = GameObject.FindGameObjectWithTag("back arrow");
@@ -29,25 +29,25 @@ public class MissionSelectScriptManager : MonoBehaviour {
 
 	void Update()
 	{
-		MissionObjective.text = PlayerPrefs.GetString("Mission" + temp + "Objective");
-		Reward.text = ""+PlayerPrefs.GetInt("Mission" + temp + "Reward");
+		MissionObjective.text = PlayerPrefs.GetString("Mission" + currentMission + "Objective");
+		Reward.text = ""+PlayerPrefs.GetInt("Mission" + currentMission + "Reward");
 		CurrentCash.text = "" + PlayerPrefs.GetInt("CurrentCash");
 
-    if (temp == 1)
+    if (currentMission == 1)
     {
       backArrow.SetActive(false);
     }
-    if(temp > 1)
+    if(currentMission > 1)
     {
       backArrow.SetActive(true);
     }
 
-    // 12 is the last mission; the forward arrow hides there so temp does not pass it.
-    if (temp == 12)
+    // 12 is the last mission; the forward arrow hides there so currentMission does not pass it.
+    if (currentMission == 12)
     {
       forwardArrow.SetActive(false);
     }
-    if (temp < 12)
+    if (currentMission < 12)
     {
       forwardArrow.SetActive(true);
     }
@@ -56,11 +56,11 @@ public class MissionSelectScriptManager : MonoBehaviour {
 	public void Next()
 	{
     GameObject.Find("SoundManager").GetComponent<SoundManager>().playSound();
-		temp++;
+		currentMission++;
     
     // Note lower-case "mission{n}Locked" for lock state, unlike the capitalised keys for objective
     // and reward.
-    if( PlayerPrefs.GetInt("mission"+temp+"Locked") == 1)
+    if( PlayerPrefs.GetInt("mission"+currentMission+"Locked") == 1)
 		{
       lockStatus.gameObject.SetActive(true);
 			nextLockedButton.text = "UNLOCK"; 
@@ -75,8 +75,8 @@ public class MissionSelectScriptManager : MonoBehaviour {
 			public void Previous()
 			{
     GameObject.Find("SoundManager").GetComponent<SoundManager>().playSound();
-				temp--;
-				if( PlayerPrefs.GetInt("mission"+temp+"Locked") == 1)
+				currentMission--;
+				if( PlayerPrefs.GetInt("mission"+currentMission+"Locked") == 1)
 				{
 					lockStatus.gameObject.SetActive(true);
 					nextLockedButton.text = "UNLOCK";
@@ -91,11 +91,11 @@ public class MissionSelectScriptManager : MonoBehaviour {
 			public void ButtonPressed()
 			{
     GameObject.Find("SoundManager").GetComponent<SoundManager>().playSound();
-		if(PlayerPrefs.GetInt("mission" + temp + "Locked") == 1)
+		if(PlayerPrefs.GetInt("mission" + currentMission + "Locked") == 1)
 		{
             if (PlayerPrefs.GetInt("CurrentCash") >= PlayerPrefs.GetInt("CashToUnlockMission"))
             {
-              PlayerPrefs.SetInt("mission" + temp + "Locked", 0);
+              PlayerPrefs.SetInt("mission" + currentMission + "Locked", 0);
               GameObject.Find("GlobalGameObject").GetComponent<GlobalGameObject>().removeBucks(PlayerPrefs.GetInt("CashToUnlockMission"));
               PlayerPrefs.Save();
               nextLockedButton.text = "NEXT";
@@ -109,9 +109,9 @@ public class MissionSelectScriptManager : MonoBehaviour {
 		{
 				// These values hand the mission's reward, time limit and 1-based index to the
 				// flight scene via PlayerPrefs.
-				PlayerPrefs.SetInt("EarnedCash", PlayerPrefs.GetInt("Mission" + temp + "Reward"));
-				PlayerPrefs.SetInt("MissionTime" , PlayerPrefs.GetInt("Level" + temp + "Time"));
-				PlayerPrefs.SetInt("MissionSelected", temp);
+				PlayerPrefs.SetInt("EarnedCash", PlayerPrefs.GetInt("Mission" + currentMission + "Reward"));
+				PlayerPrefs.SetInt("MissionTime" , PlayerPrefs.GetInt("Level" + currentMission + "Time"));
+				PlayerPrefs.SetInt("MissionSelected", currentMission);
 				PlayerPrefs.Save();
 				Application.LoadLevel(2);
 

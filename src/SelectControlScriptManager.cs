@@ -14,36 +14,36 @@ public class SelectControlScriptManager : MonoBehaviour {
   public Sprite sprite2;
   public Text controlText;
   public Image controlsImage;
-  private int temp;
+  private int currentControls;
 
 
   void Start()
   {
-    temp = 1;
+    currentControls = 1;
     currentCash.text = "" + PlayerPrefs.GetInt("CurrentCash");
   }
   void Update()
   {
-    // Arrows are hidden at the ends, so temp normally stays within 1 to 2 and is not clamped in
-    // Next or Previous.
-    if(temp == 1)
+    // Arrows are hidden at the ends, so currentControls normally stays within 1 to 2 and is not
+    // clamped in Next or Previous.
+    if(currentControls == 1)
     {
       controlsImage.sprite = sprite1;
       controlText.text = "Touch";
       backarrow.SetActive(false);
     }
-    if (temp > 1)
+    if (currentControls > 1)
     {
       backarrow.SetActive(true);
     }
 
-    if(temp == 2)
+    if(currentControls == 2)
     {
       controlsImage.sprite = sprite2;
       controlText.text = "Accelerometer";
       forwardarrow.SetActive(false);
     }
-    if (temp < 2)
+    if (currentControls < 2)
     {
       forwardarrow.SetActive(true);
     }
@@ -52,19 +52,19 @@ public class SelectControlScriptManager : MonoBehaviour {
   public void Next()
   {
     GameObject.Find("SoundManager").GetComponent<SoundManager>().playSound();
-    temp++;
+    currentControls++;
   }
   public void Previous()
   {
     GameObject.Find("SoundManager").GetComponent<SoundManager>().playSound();
-    temp--;
+    currentControls--;
   }
 
   public void ButtonPressed()
   {
     GameObject.Find("SoundManager").GetComponent<SoundManager>().playSound();
     // ThrottleControl reads this value; 2 hides the on-screen joystick.
-    PlayerPrefs.SetInt("ControlsSelected", temp);
+    PlayerPrefs.SetInt("ControlsSelected", currentControls);
     PlayerPrefs.Save();
     Application.LoadLevel(4);
   }

@@ -20,11 +20,11 @@ public class SelectHelicopterScriptManager : MonoBehaviour {
   public Slider speedSlider;
   public Slider controlSlider;
   public Slider engineSlider;
-  private int temp;
+  private int currentHelicopter;
 
   void Start()
   {
-    temp = 1;
+    currentHelicopter = 1;
     CurrentCash.text = "" + PlayerPrefs.GetInt("CurrentCash");
     if(PlayerPrefs.GetInt("ModeSelected") == 2)
     {
@@ -36,38 +36,38 @@ public class SelectHelicopterScriptManager : MonoBehaviour {
   {
     // Missing keys read as 0, so the sliders show 0 for a helicopter whose stats were never
     // stored.
-    speedSlider.value = PlayerPrefs.GetFloat("Helicopter" + temp + "Speed");
-    controlSlider.value = PlayerPrefs.GetFloat("Helicopter" + temp + "Controls");
-    engineSlider.value = PlayerPrefs.GetFloat("Helicopter" + temp + "Engine");
-    if (temp == 1)
+    speedSlider.value = PlayerPrefs.GetFloat("Helicopter" + currentHelicopter + "Speed");
+    controlSlider.value = PlayerPrefs.GetFloat("Helicopter" + currentHelicopter + "Controls");
+    engineSlider.value = PlayerPrefs.GetFloat("Helicopter" + currentHelicopter + "Engine");
+    if (currentHelicopter == 1)
     {
       controlsImage.sprite = sprite1;
       backarrow.SetActive(false);
     }
-    if (temp > 1)
+    if (currentHelicopter > 1)
     {
       backarrow.SetActive(true);
     }
 
-    if (temp == 2)
+    if (currentHelicopter == 2)
     {
       controlsImage.sprite = sprite2;
       forwardarrow.SetActive(false);
     }
-    if (temp < 2)
+    if (currentHelicopter < 2)
     {
       forwardarrow.SetActive(true);
     }
-    HeliName.text = PlayerPrefs.GetString("Helicopter" + temp + "Name");
+    HeliName.text = PlayerPrefs.GetString("Helicopter" + currentHelicopter + "Name");
   }
 
   public void Next()
   {
     GameObject.Find("SoundManager").GetComponent<SoundManager>().playSound();
-    temp++;
+    currentHelicopter++;
     // Lock state uses keys like "heli2locked"; 1 means locked, and a missing key counts as
     // unlocked.
-    if (PlayerPrefs.GetInt("heli" + temp + "locked") == 1)
+    if (PlayerPrefs.GetInt("heli" + currentHelicopter + "locked") == 1)
     {
       availibility.text = "LOCKED";
       nextLockIndicator.text = "UNLOCK";
@@ -82,8 +82,8 @@ public class SelectHelicopterScriptManager : MonoBehaviour {
   public void Previous()
   {
     GameObject.Find("SoundManager").GetComponent<SoundManager>().playSound();
-    temp--;
-    if(PlayerPrefs.GetInt("heli" + temp + "locked") == 1)
+    currentHelicopter--;
+    if(PlayerPrefs.GetInt("heli" + currentHelicopter + "locked") == 1)
     {
       availibility.text = "LOCKED";
       nextLockIndicator.text = "UNLOCK";
@@ -98,11 +98,11 @@ public class SelectHelicopterScriptManager : MonoBehaviour {
   public void ButtonPressed()
   {
 
-    if(PlayerPrefs.GetInt("heli" + temp + "locked") == 1)
+    if(PlayerPrefs.GetInt("heli" + currentHelicopter + "locked") == 1)
     {
       if (PlayerPrefs.GetInt("CurrentCash") >= PlayerPrefs.GetInt("CashToUnlockHeli"))
       {
-        PlayerPrefs.SetInt("heli" + temp + "locked", 0);
+        PlayerPrefs.SetInt("heli" + currentHelicopter + "locked", 0);
         GameObject.Find("GlobalGameObject").GetComponent<GlobalGameObject>().removeBucks(PlayerPrefs.GetInt("CashToUnlockHeli"));
         PlayerPrefs.Save();
         availibility.text = "AVAILABLE";
@@ -116,7 +116,7 @@ public class SelectHelicopterScriptManager : MonoBehaviour {
       GameObject.Find("SoundManager").GetComponent<SoundManager>().playSound();
       // Stored index is 1-based; ThrottleControl and TimeScoreManager subtract 1 to index their
       // helicopter arrays.
-      PlayerPrefs.SetInt("SelectedHelicopter", temp);
+      PlayerPrefs.SetInt("SelectedHelicopter", currentHelicopter);
       PlayerPrefs.Save();
       Application.LoadLevel(3);
     }
