@@ -12,13 +12,13 @@ public class PauseManager : MonoBehaviour {
   public Camera topCamera;
   public Camera mainCamera1;
   public Camera topCamera1;
-  private int j;
-  private int i;
+  private int cameraView1;
+  private int cameraView;
 
   private void Start()
   {
-    i = 1;
-    j = 1;
+    cameraView = 1;
+    cameraView1 = 1;
   }
 	// Update is called once per frame
 	void Update ()
@@ -62,32 +62,32 @@ public class PauseManager : MonoBehaviour {
     Application.LoadLevel(0);
   }
   /// <summary>
-  /// Each pair toggles independently between its main and top camera; i and j start at 1, so the
-  /// first click shows both top cameras.
+  /// Each pair toggles independently between its main (1) and top (2) camera; cameraView and
+  /// cameraView1 start at 1, so the first click shows both top cameras.
   /// </summary>
   public void cameraClicked()
   {
-    if (i == 1)
+    if (cameraView == 1)
     {
-      i = 2;
+      cameraView = 2;
       topCamera.gameObject.SetActive(true);
       mainCamera.gameObject.SetActive(false);
     }
     else
     {
-      i = 1;
+      cameraView = 1;
       topCamera.gameObject.SetActive(false);
       mainCamera.gameObject.SetActive(true);
     }
-    if( j == 1)
+    if( cameraView1 == 1)
     {
-      j = 2;
+      cameraView1 = 2;
       topCamera1.gameObject.SetActive(true);
       mainCamera1.gameObject.SetActive(false);
     }
     else
     {
-      j = 1;
+      cameraView1 = 1;
       topCamera1.gameObject.SetActive(false);
       mainCamera1.gameObject.SetActive(true);
     }
