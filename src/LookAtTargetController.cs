@@ -27,7 +27,7 @@ public class LookAtTargetController : MonoBehaviour
 
     bool timerOn;
 
-    bool check = true;
+    bool headingToLandingPoint = true;
 
     bool missionFailed = true;
 
@@ -105,14 +105,14 @@ public class LookAtTargetController : MonoBehaviour
                     }
                 }
 
-                // check alternates between phases: true heads to a landing point, false heads to a
-                // camp. A point that has become inactive counts as reached.
-                if (!landingPoints[currentLandingPoint].gameObject.activeInHierarchy && check == true)
+                // headingToLandingPoint alternates between phases: true heads to a landing point,
+                // false heads to a camp. A point that has become inactive counts as reached.
+                if (!landingPoints[currentLandingPoint].gameObject.activeInHierarchy && headingToLandingPoint == true)
                 {
                     GetCampPoint();
                 }
 
-                if (!camps[currentCampPoint].gameObject.activeInHierarchy && check == false)
+                if (!camps[currentCampPoint].gameObject.activeInHierarchy && headingToLandingPoint == false)
                 {
                     GetNewLandingPoint();
                 }
@@ -172,7 +172,7 @@ public class LookAtTargetController : MonoBehaviour
         PlayerPrefs.Save();
         currentLandingPoint = Random.Range(0, 12);
         landingPoints[currentLandingPoint].gameObject.SetActive(true);
-        check = true;
+        headingToLandingPoint = true;
         missionFailed = false;
 
         // The max is exclusive, giving 1–3 patients per delivery.
@@ -195,7 +195,7 @@ public class LookAtTargetController : MonoBehaviour
         camps[currentCampPoint].gameObject.SetActive(true);
         timerOn = true;
         timer.gameObject.SetActive(true);
-        check = false;
+        headingToLandingPoint = false;
         Target = camps[currentCampPoint].transform;
     }
 
