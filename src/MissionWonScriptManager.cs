@@ -10,7 +10,7 @@ public class MissionWonScriptManager : MonoBehaviour {
     int tempPlayerCash;
     int playerCash;
     int nextMission;
-    float getTime;
+    float totalTimeSpent;
     public UnityEngine.UI.Text timeSpent;
 
     public UnityEngine.UI.Text nextMissionObj;
@@ -44,8 +44,8 @@ public class MissionWonScriptManager : MonoBehaviour {
         PlayerPrefs.Save();
         // time
 
-        getTime = PlayerPrefs.GetFloat("TotalTimeSpent");
-        timeSpent.text = "" + Mathf.RoundToInt(getTime);
+        totalTimeSpent = PlayerPrefs.GetFloat("TotalTimeSpent");
+        timeSpent.text = "" + Mathf.RoundToInt(totalTimeSpent);
 
 
         missionSelected = PlayerPrefs.GetInt("MissionSelected");

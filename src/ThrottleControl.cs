@@ -9,7 +9,7 @@ public class ThrottleControl : MonoBehaviour {
 	private GameObject helicopter;
 	public GameObject[] listHelicopter;
   public Slider slider;
-	private int getHelicopter;
+	private int selectedHelicopter;
   private int controlsSelected;
 	
 	void Start()
@@ -20,9 +20,9 @@ public class ThrottleControl : MonoBehaviour {
     {
       GameObject.Find("CNJoystick").SetActive(false);
     }
-		getHelicopter = PlayerPrefs.GetInt ("SelectedHelicopter");
+		selectedHelicopter = PlayerPrefs.GetInt ("SelectedHelicopter");
 		// SelectedHelicopter is 1-based; a missing key reads 0 and gives index -1, which throws.
-		helicopter = listHelicopter[getHelicopter - 1];
+		helicopter = listHelicopter[selectedHelicopter - 1];
 		helicopter.SetActive (true);
 	}
 

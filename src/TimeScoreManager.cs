@@ -11,8 +11,8 @@ public class TimeScoreManager : MonoBehaviour {
 	public GameObject landingPad;
 	public Text timeRemaining;
 	public float timer;
-	private int getSelectedMission;
-	private int getSelectedHelicopter;
+	private int selectedMission;
+	private int selectedHelicopter;
 	private GameObject currentcheckpoint;
 	private GameObject level;
   public Text checkpointCount;
@@ -24,12 +24,12 @@ public class TimeScoreManager : MonoBehaviour {
 		timeRemaining.text = "" + PlayerPrefs.GetInt("MissionTime");
 		timer = PlayerPrefs.GetInt("MissionTime");
 		
-		getSelectedMission = PlayerPrefs.GetInt("MissionSelected");
-		getSelectedHelicopter = PlayerPrefs.GetInt("SelectedHelicopter");
+		selectedMission = PlayerPrefs.GetInt("MissionSelected");
+		selectedHelicopter = PlayerPrefs.GetInt("SelectedHelicopter");
 		// Mission and helicopter indices are 1-based, so 1 activates element 0.
-		CheckpointsList[getSelectedMission-1].gameObject.SetActive(true);
-		currentcheckpoint = CheckpointsList[getSelectedMission-1];
-		HelicopterList[getSelectedHelicopter - 1].gameObject.SetActive(true);
+		CheckpointsList[selectedMission-1].gameObject.SetActive(true);
+		currentcheckpoint = CheckpointsList[selectedMission-1];
+		HelicopterList[selectedHelicopter - 1].gameObject.SetActive(true);
 	}
 
 	void Update()
