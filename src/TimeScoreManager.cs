@@ -14,7 +14,6 @@ public class TimeScoreManager : MonoBehaviour {
 	private int selectedMission;
 	private int selectedHelicopter;
 	private GameObject currentcheckpoint;
-	private GameObject level;
   public Text checkpointCount;
   private float TimeSpent;
 	// Use this for initialization
